@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class roadManager : MonoBehaviour {
+
+    public roadManager()
+    {
+
+    }
+	
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+}
