@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnitySDK;
 
 public class charging : MonoBehaviour
 {

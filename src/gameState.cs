@@ -29,5 +29,6 @@ public enum gameState {
 	gameOver,
 	gamebossshuoming,
 	gamebossshuoming1,
-	gamecameramove
+	gamecameramove,
+	gameWin
 }

@@ -212,7 +212,7 @@ public class playerManager : MonoBehaviour
 
 			else if(Application.platform == RuntimePlatform.Android)
 			{
-				if (gameManager.gamemanager.gamestate == gameState.sniperModeOpen && cameraManager.cameramanager.jiaoJu == lensType.firstPerson)
+				if (gameManager.gamemanager.gamestate == gameState.sniperModeOpen && cameraManager.cameramanager.jiaoJu == jiaoju.jiaoju0)
 				{
 					if (Input.touchCount > 0)
 					{

@@ -24,7 +24,7 @@ public class uigameManager : MonoBehaviour {
 		showbloodarmor ();	
 	}
 	public void uimove(){
-		if (cameraManager.cameramanager.jiaoJu == jiaoju.jiaojunull) {
+		if (cameraManager.cameramanager.jiaoJu == jiaoju.jiaoju0) {
 			cameraManager.cameramanager.androidBeganDownV = Input.GetTouch (0).position;
 			cameraManager.cameramanager.jiaoJu = jiaoju.jiaoju1;
 		} 

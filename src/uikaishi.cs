@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnionCommon;
 
 public class uikaishi : MonoBehaviour {
 	public GameObject giftTR;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnionCommon;
 
 public class uixuandaoju : MonoBehaviour {
 	public AudioSource[] AudioSourceObj;
