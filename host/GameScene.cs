@@ -242,6 +242,6 @@ public static partial class Scenes
 		gm.moveManagerObj = move;
 		gm.playerManagerObj = player;
 		gm.musicManagerObj = music;
-		gm.aiattackrandom = 5;
+		gm.aiattackrandom = 10;
 	}
 }

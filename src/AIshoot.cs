@@ -15,7 +15,11 @@ public class AIshoot : MonoBehaviour {
 	
 	void Update () 
 	{
-	
+		attackIntervalDeltaTime += Time.deltaTime;
+		if (attackIntervalDeltaTime > attackIntervalTime) {
+			attackIntervalDeltaTime = 0;
+			aishoot ();
+		}
 	}
 
 	public void aishoot(){

@@ -40,6 +40,8 @@ public class playerManager : MonoBehaviour
     {
 		//射击的控制
 		kongzhi ();
+		//血量为0时失败
+		playEmptyBlood ();
 		if (gameManager.gamemanager.gamestate == gameState.sniperModeOpen || gameManager.gamemanager.gamestate == gameState.sniperModeClose)
         {
 			//转换视角后可以进行射击
@@ -480,7 +482,7 @@ public class playerManager : MonoBehaviour
 					
 				}else if(hit.transform.name == "renzhi")
                 {
-					CurveAIobj = hit.transform.gameObject;
+					CurveAIobj = hit.transform.parent.gameObject;
 					task.s_task.computeTask (CurveAIobj.name, AIjisuan);
 				}
                else if(hit.transform.tag == "addblood")
@@ -501,6 +503,7 @@ public class playerManager : MonoBehaviour
 				}		
 			}
 			zidanCurve--;//减去子弹
+			getJingdong();//第一枪惊动敌人
 			shejikaiguan = 1;
 		}		
 	}
@@ -576,7 +579,7 @@ public class playerManager : MonoBehaviour
 				
 			}else if(hit.transform.name == "renzhi")
             {
-				CurveAIobj = hit.transform.gameObject;
+				CurveAIobj = hit.transform.parent.gameObject;
 				task.s_task.computeTask (CurveAIobj.name, AIjisuan);
 			}
            else if(hit.transform.tag == "addblood")
@@ -596,6 +599,7 @@ public class playerManager : MonoBehaviour
 				danhen.transform.rotation = Quaternion.FromToRotation(Vector3.forward, hit.normal);
 			}		
 			zidanCurve--;//减去子弹
+			getJingdong();//第一枪惊动敌人
 			shejikaiguan = 1;
 		}
 	}
