@@ -453,6 +453,7 @@ public class playerManager : MonoBehaviour
 	{
 		if (Input.GetKeyDown("i"))//射击
         {
+			getJingdong();//第一枪惊动敌人
 			int shuzi = UnityEngine.Random.Range(1, 100);//暴击概率
 			int AIjisuan = (shuzi <= critical) ? oneselfAttack * 2 : oneselfAttack;//暴击伤害
 			RaycastHit hit;
@@ -503,7 +504,6 @@ public class playerManager : MonoBehaviour
 				}		
 			}
 			zidanCurve--;//减去子弹
-			getJingdong();//第一枪惊动敌人
 			shejikaiguan = 1;
 		}		
 	}
@@ -553,6 +553,7 @@ public class playerManager : MonoBehaviour
 		RaycastHit hit;
 		if (Physics.Raycast(secondaryC.transform.position, secondaryC.transform.TransformDirection(Vector3.forward) * 2000, out hit))//射线检测
 		{
+			getJingdong();//第一枪惊动敌人
 			musicManager.musicmanager.shengyin[0].GetComponent<AudioSource>().Play();//对音效的调用
 			int shuzi = UnityEngine.Random.Range(1, 100);//暴击概率
 			int AIjisuan = shuzi <= critical ? oneselfAttack * 2 : oneselfAttack;
@@ -599,7 +600,6 @@ public class playerManager : MonoBehaviour
 				danhen.transform.rotation = Quaternion.FromToRotation(Vector3.forward, hit.normal);
 			}		
 			zidanCurve--;//减去子弹
-			getJingdong();//第一枪惊动敌人
 			shejikaiguan = 1;
 		}
 	}

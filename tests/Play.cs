@@ -40,14 +40,14 @@ static class Play
 	public static string Text(string name) { return Get<UILabel>(name).text; }
 
 	/// <summary>From the main menu on a fresh save, to the first frame of play of a level.</summary>
-	public static void Level(int level, int difficulty = 0)
+	public static void Level(int level, int difficulty = 0, RuntimePlatform platform = RuntimePlatform.Android, string wait = "wait 7.2")
 	{
-		Start("kaishi");
+		Start("kaishi", platform);
 		PlayerPrefs.SetInt("levelid", level);
 		PlayerPrefs.SetInt("level" + level, 1);
 		Do("click beginGame", "click selectlevel");
 		for (int i = 0; i < difficulty; i++) Do("click addDifficulty");
-		Do("click " + new[] { "levelone", "leveltwo", "levelthree", "levelfour" }[level], "wait 7.2");
+		Do("click " + new[] { "levelone", "leveltwo", "levelthree", "levelfour" }[level], wait);
 	}
 
 	public static gameManager Game { get { return gameManager.gamemanager; } }
@@ -60,11 +60,11 @@ static class Play
 		}
 	}
 
-	/// <summary>Closes an open scope, then taps the part (tou, shen, renzhi) of the target to open it there.</summary>
+	/// <summary>Closes an open scope, then taps the part (tou, shen, renzhi; null: the target itself) to open it there.</summary>
 	public static void Aim(GameObject target, string part = "shen")
 	{
 		if (Game.gamestate == gameState.sniperModeOpen) Do("tap 640 600");
-		Vector3 s = cameraManager.cameramanager.mianCamera.WorldToScreenPoint(target.transform.FindChild(part).position);
+		Vector3 s = cameraManager.cameramanager.mianCamera.WorldToScreenPoint((part == null ? target.transform : target.transform.FindChild(part)).position);
 		Do(FormattableString.Invariant($"tap {s.x} {s.y}"));
 	}
 
