@@ -97,16 +97,19 @@ public static class Commands
 		}
 	}
 
-	/// <summary>Where the active camera sees the first active object whose name starts with name.</summary>
+	/// <summary>Where the active camera sees the first active object on screen whose name starts with name
+	/// (its first solid collider, if it has one).</summary>
 	static Vector2? Sight(string name)
 	{
 		Camera cam = ((Camera[])GameObject.FindObjectsOfType(typeof(Camera))).FirstOrDefault(c => c.enabled);
-		GameObject target = GameObject.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().FirstOrDefault(g => g.name.StartsWith(name));
-		if (cam == null || target == null) { Console.WriteLine(cam == null ? "no active camera" : "nothing named " + name); return null; }
-		SphereCollider body = target.GetComponentsInChildren<SphereCollider>().FirstOrDefault(c => !c.isTrigger);
-		Vector3 s = cam.WorldToScreenPoint(body != null ? body.transform.position : target.transform.position);
-		if (s.z <= 0) { Console.WriteLine(name + " is behind the camera"); return null; }
-		return new Vector2(s.x, s.y);
+		if (cam == null) { Console.WriteLine("no active camera"); return null; }
+		foreach (GameObject g in GameObject.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().Where(g => g.name.StartsWith(name))) {
+			SphereCollider body = g.GetComponentsInChildren<SphereCollider>().FirstOrDefault(c => !c.isTrigger);
+			Vector3 s = cam.WorldToScreenPoint(body != null ? body.transform.position : g.transform.position);
+			if (s.z > 0 && s.x >= 0 && s.x < Screen.width && s.y >= 0 && s.y < Screen.height) return new Vector2(s.x, s.y);
+		}
+		Console.WriteLine("nothing named " + name + " on screen");
+		return null;
 	}
 
 	/// <summary>The screen's ui* controller, which NGUI's buttons send their messages to.</summary>

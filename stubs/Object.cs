@@ -183,7 +183,7 @@ namespace UnityEngine
 			bool engine = GetType().Assembly == typeof(Component).Assembly;
 			for (Type t = GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsNotSerialized && (f.IsPublic || engine || f.IsDefined(typeof(SerializeField))))
+					if (!f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || engine || f.IsDefined(typeof(SerializeField))))
 					{
 						object v = map(f.GetValue(src));
 						if (v != PlayerLoop.skip) f.SetValue(this, v);
