@@ -41,15 +41,13 @@ namespace UnityEngine
 
 	public struct ContactPoint
 	{
-		public Collider thisCollider, otherCollider;
+		public Collider otherCollider;
 	}
 
 	public class Collision
 	{
 		public readonly ContactPoint[] contacts;
-		public Collision(Collider self, Collider other) { contacts = new[] { new ContactPoint { thisCollider = self, otherCollider = other } }; }
-		public Collider collider { get { return contacts[0].otherCollider; } }
-		public GameObject gameObject { get { return collider.gameObject; } }
+		public Collision(Collider other) { contacts = new[] { new ContactPoint { otherCollider = other } }; }
 	}
 
 	public static class Physics

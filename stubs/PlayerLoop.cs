@@ -230,7 +230,7 @@ namespace UnityEngine
 					Collider a = cols[i], b = cols[j];
 					if (Vector3.Distance(centres[i], centres[j]) >= cols[i].radius + cols[j].radius) continue;
 					if (a.isTrigger == b.isTrigger) {
-						if (!a.isTrigger) { Tell(a, "OnCollisionStay", new Collision(a, b)); Tell(b, "OnCollisionStay", new Collision(b, a)); }
+						if (!a.isTrigger) { Tell(a, "OnCollisionStay", new Collision(b)); Tell(b, "OnCollisionStay", new Collision(a)); }
 						continue;
 					}
 					var key = a.id < b.id ? (a, b) : (b, a);

@@ -13,7 +13,7 @@ namespace UnityEngine
 {
 	public enum RuntimePlatform { WindowsEditor, WindowsPlayer, Android }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None, Escape, Home, M, I, W, A, S, D }
+	public enum KeyCode { None, Escape, Home, M }
 
 	public static class Time
 	{
@@ -33,7 +33,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static RuntimePlatform platform = RuntimePlatform.Android;
-		public static string loadedLevelName { get { return PlayerLoop.sceneName; } }
 
 		public static void LoadLevel(string name)
 		{
@@ -108,7 +107,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public TouchPhase phase;
 		public Vector2 position;
 	}
