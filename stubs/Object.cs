@@ -57,7 +57,7 @@ namespace UnityEngine
 		{
 			GameObject src = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<object, object>();
-			GameObject copy = PlayerLoop.CloneTree(src, null, map);
+			GameObject copy = PlayerLoop.CloneTree(src, map);
 			copy.name = src.name + "(Clone)";
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;

@@ -132,11 +132,11 @@ namespace UnityEngine
 			foreach (Transform t in g.transform.SelfAndBelow()) RefreshOne(t.gameObject);
 		}
 
-		internal static GameObject CloneTree(GameObject src, Transform parent, Dictionary<object, object> map)
+		internal static GameObject CloneTree(GameObject src, Dictionary<object, object> map)
 		{
 			bool was = building;
 			building = true;
-			GameObject copy = Copy(src, parent, map);
+			GameObject copy = Copy(src, null, map);
 			foreach (var pair in map.ToList())
 				if (pair.Key is Component c && !(c is Transform)) ((Component)pair.Value).CopyFrom(c, v => MapValue(v, map));
 			building = was;
