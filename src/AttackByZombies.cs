@@ -74,7 +74,7 @@ public class AttackByZombies : MonoBehaviour {
 	//碰撞中心就相当于每个人的中心点，来写的
 	void OnTriggerEnter(Collider other){
 		//一开始缺一个条件，就是只能让僵尸自己进入
-		if (other.transform.parent && other.transform.parent.gameObject.GetComponent<AImove>().aimoveState == aiMoveState.ai1) {
+		if (other.transform.parent && other.transform.parent.gameObject.GetComponent<AImove>() && other.transform.parent.gameObject.GetComponent<AImove>().aimoveState == aiMoveState.ai1) {
 			zombies = other.transform.parent.gameObject;
 			enemyManager.enemymanager.addColl (gameObject.name,zombies);
 		}

@@ -258,13 +258,11 @@ public class enemyManager : MonoBehaviour {
     }//四关
 
     /// <summary>
-    /// Spawns bing[1] monsters on cMonsterPoint, removing each point it uses. The index rises while
-    /// the list shrinks, so every other point is taken. With points p0 to p3: i=0 takes p0, leaving
-    /// p1 p2 p3; i=1 takes p2, leaving p1 p3; then 2 is not below 2, so the loop stops with two
-    /// monsters spawned and p1 and p3 left.
+    /// Spawns one bing[1] monster on each cMonsterPoint, removing each point it uses, so a later
+    /// call finds the list empty and spawns none.
     /// </summary>
     public void initialJennifer() {
-        for (int i = 0; i < moveManager.movemanager.cMonsterPoint.Count; i++) {
+        for (int i = moveManager.movemanager.cMonsterPoint.Count - 1; i >= 0; i--) {
             GameObject _monster = Instantiate(bing[1], transform.position, Quaternion.identity) as GameObject;
             _monster.name = "xiaoguaishuaxin";
             // Both level branches set the same health, aiblood by difficulty. A level outside 0 to
@@ -296,8 +294,7 @@ public class enemyManager : MonoBehaviour {
                 _monster.GetComponent<AImove>().aimoveState = aiMoveState.ai11;
             }
             _monster.GetComponent<AImove>().pointObj = movemanagerObj.GetComponent<moveManager>().cMonsterPoint[i];
-            // Removing the point just assigned lowers Count, which the loop condition rereads on
-            // each pass.
+            // The loop runs from the end, so removing the point just assigned moves none still to come.
             movemanagerObj.GetComponent<moveManager>().cMonsterPoint.Remove(movemanagerObj.GetComponent<moveManager>().cMonsterPoint[i]);
 
             _monster.GetComponent<AImove>().initialAImove();
@@ -306,9 +303,10 @@ public class enemyManager : MonoBehaviour {
 
     }
     /// <summary>
-    /// Spawns one bing[0] boss flagged with bossbiaozhi 1 on cMonsterPoint[0], which must exist.
+    /// Spawns one bing[0] boss flagged with bossbiaozhi 1 on mp0 of monster1, level 1's first
+    /// monster point, which initialJennifer may already have taken out of cMonsterPoint.
     /// gameManager.timeAlgorithm calls it once, on level 1 only. Health is fixed per difficulty at
-    /// 100, 200 or 400, double the aiblood values, and the point stays in the list.
+    /// 100, 200 or 400, double the aiblood values.
     /// </summary>
     public void initialBossTwo() {
         GameObject _monster = Instantiate(bing[0], transform.position, Quaternion.identity) as GameObject;
@@ -324,7 +322,7 @@ public class enemyManager : MonoBehaviour {
         _monster.GetComponent<AIblood>().initialAIblood();
         _monster.transform.parent = aiFatherSet.transform;
         _monster.GetComponent<AImove>().aimoveState = aiMoveState.ai7;
-        _monster.GetComponent<AImove>().pointObj = movemanagerObj.GetComponent<moveManager>().cMonsterPoint[0];
+        _monster.GetComponent<AImove>().pointObj = movemanagerObj.GetComponent<moveManager>().obj[1].FindChild("mp0");
 
         _monster.GetComponent<AImove>().initialAImove();
         _monster.GetComponent<AImove>().moveSpeed = _monster.GetComponent<AIproperty>().aiSpeed;

@@ -16,7 +16,7 @@ public class musicManager : MonoBehaviour {
 	void Update () {
 		if (gameManager.gamemanager.gamestate == gameState.gameOver || gameManager.gamemanager.gamestate == gameState.gameSwitchNextLevel) {
 			shengyin[2].GetComponent<AudioSource>().volume = 0;
-		}else{
+		}else if (PlayerPrefs.GetInt ("sound") == 0) {
 			shengyin[2].GetComponent<AudioSource>().volume = 1;
 		}
 	}

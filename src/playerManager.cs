@@ -599,9 +599,9 @@ public class playerManager : MonoBehaviour
 				danhen.name = "danheng";//弹孔的名称
 				danhen.transform.rotation = Quaternion.FromToRotation(Vector3.forward, hit.normal);
 			}		
-			zidanCurve--;//减去子弹
-			shejikaiguan = 1;
 		}
+		zidanCurve--;//减去子弹
+		shejikaiguan = 1;
 	}
 	public void playEmptyBlood()
     {

@@ -102,9 +102,9 @@ public class task : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// All five timers add to the same timetask field, so time spent in one zone counts toward the
-	/// next tick in another. For example, with dropOfBloodSpeel 5 and dropOfBlood 6, the hostage
-	/// loses 6 once just over 5 s have built up, and then the count restarts from 0.
+	/// Each zone counts its own time, timetask to timetask4. For example, with dropOfBloodSpeel 5 and
+	/// dropOfBlood 6, the hostage loses 6 once just over 5 s have built up, and then the count
+	/// restarts from 0.
 	/// </summary>
 	private void timeTask(){
 		timetask+=Time.deltaTime;
@@ -114,31 +114,31 @@ public class task : MonoBehaviour {
 		}
 	}
 	private void timeTask1(){
-		timetask+=Time.deltaTime;
-		if(timetask>dropOfBloodSpeel){
+		timetask1+=Time.deltaTime;
+		if(timetask1>dropOfBloodSpeel){
 			computeTask("renzhi1",dropOfBlood);
-			timetask=0;
+			timetask1=0;
 		}
 	}
 	private void timeTask2(){
-		timetask+=Time.deltaTime;
-		if(timetask>dropOfBloodSpeel){
+		timetask2+=Time.deltaTime;
+		if(timetask2>dropOfBloodSpeel){
 			computeTask("renzhi2",dropOfBlood);
-			timetask=0;
+			timetask2=0;
 		}
 	}
 	private void timeTask3(){
-		timetask+=Time.deltaTime;
-		if(timetask>dropOfBloodSpeel){
+		timetask3+=Time.deltaTime;
+		if(timetask3>dropOfBloodSpeel){
 			computeTask("renzhi3",dropOfBlood);
-			timetask=0;
+			timetask3=0;
 		}
 	}
 	private void timeTask4(){
-		timetask+=Time.deltaTime;
-		if(timetask>dropOfBloodSpeel){
+		timetask4+=Time.deltaTime;
+		if(timetask4>dropOfBloodSpeel){
 			computeTask("renzhi4",dropOfBlood);
-			timetask=0;
+			timetask4=0;
 		}
 	}
 

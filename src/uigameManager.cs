@@ -111,6 +111,7 @@ public class uigameManager : MonoBehaviour {
 	public void showHeadshot(){
 		GameObject temp = (GameObject)Instantiate (HeadshotObj.gameObject, jujiObj.transform.position, Quaternion.identity);
 		if (deleteHeadshotObj.Count > 0) {
+			Object.Destroy (deleteHeadshotObj [0]);
 			deleteHeadshotObj.Clear();
 		}
 		deleteHeadshotObj.Add (temp);

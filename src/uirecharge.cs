@@ -15,7 +15,9 @@ public class uirecharge : MonoBehaviour {
 	public void back(){	
 		string temp = PlayerPrefs.GetString ("oldScene");		
 		Application.LoadLevel (temp);
-		PlayerPrefs.SetString ("oldScene", "uirecharge");
+		if (temp == "xuandaoju1") {
+			PlayerPrefs.SetString ("oldScene", "uirecharge");
+		}
 	}
 
 	public void recharge1(){

@@ -76,7 +76,7 @@ public class uixuanlevel : MonoBehaviour {
 				oldLocalm.y=Input.GetTouch(0).position.y;
 				teachedm=true;
 			}
-			else if(Input.GetTouch(0).phase==TouchPhase.Ended){
+			else if(Input.GetTouch(0).phase==TouchPhase.Ended || Input.GetTouch(0).phase==TouchPhase.Canceled){
 				teachedm=false;
 			}
 		

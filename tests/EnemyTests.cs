@@ -38,6 +38,9 @@ public class EnemyTests
 		Play.Shoot(Play.Zombies[0]);
 		Assert.Equal(1, Play.Player.ijingdong);
 		Assert.Equal(5, GameObject.FindObjectsOfType(typeof(AIshoot)).Length);
+		Play.Level(0);
+		enemyManager.enemymanager.initialJennifer();
+		Assert.Equal(5, GameObject.FindObjectsOfType(typeof(AIshoot)).Length);
 	}
 
 	[Fact]
@@ -72,5 +75,10 @@ public class EnemyTests
 		AIproperty boss = Play.Get<AIproperty>("xiaoguaishuaxin");
 		Assert.Equal((1, 100, aiMoveState.ai7), (boss.bossbiaozhi, boss.aiBlood, boss.GetComponent<AImove>().aimoveState));
 		Assert.Single(GameObject.FindObjectsOfType(typeof(AIshoot)));
+		Play.Level(1);
+		Play.Player.blood = 10000;
+		Play.Shoot(Play.Zombies[0]);
+		Play.Do("wait 60");
+		Assert.Single((AImove[])GameObject.FindObjectsOfType(typeof(AImove)), m => m.aimoveState == aiMoveState.ai7);
 	}
 }

@@ -89,7 +89,9 @@ public class MenuTests
 		Assert.True(Play.Find("equip").activeSelf);
 		Play.Do("click back");
 		Assert.Equal(1, PlayerPrefs.GetInt("gunID"));
-		Play.Do("click selectArmor", "click purchase");
+		Play.Do("click reCharge", "click back", "click selectGun");
+		Assert.True(Play.Find("gun1").activeSelf);
+		Play.Do("click back", "click selectArmor", "click purchase");
 		Assert.Equal(0, PlayerPrefs.GetInt("gold"));
 		Assert.Equal(10, PlayerPrefs.GetInt("armor"));
 	}

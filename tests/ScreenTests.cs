@@ -30,8 +30,7 @@ public class ScreenTests
 	{
 		Play.Start("kaishi");
 		Play.Do("click guanyin", "click beginGame", "click selectlevel", "click levelone");
-		// The music ([2]) is set to full volume each frame until the game is over, whatever the setting.
-		Assert.All(musicManager.musicmanager.shengyin.Where((s, i) => i != 2), s => Assert.Equal(0, s.GetComponent<AudioSource>().volume));
+		Assert.All(musicManager.musicmanager.shengyin, s => Assert.Equal(0, s.GetComponent<AudioSource>().volume));
 		Assert.All((UIPlaySound[])GameObject.FindObjectsOfType(typeof(UIPlaySound)), a => Assert.Equal(0, a.volume));
 		Play.Level(0, 0, RuntimePlatform.Android, "wait 0.1");
 		Assert.Equal(new[] { 1, 1, 1, 1, 0.3f, 1, 1, 1 }, musicManager.musicmanager.shengyin.Select(s => s.GetComponent<AudioSource>().volume));
