@@ -31,9 +31,9 @@ public class PathFind : MonoBehaviour {
 	public void findRenZhi(){
 		renZhi = new ArrayList ();
 		GameObjects = FindObjectsOfType (typeof(GameObject))as GameObject[];
-		foreach (GameObject i in GameObjects) {
-			if(i.GetComponent<AImove> () && i.GetComponent<AImove> ().aimoveState == aiMoveState.ai0){
-				renZhi.Add(i);
+		foreach (GameObject obj in GameObjects) {
+			if(obj.GetComponent<AImove> () && obj.GetComponent<AImove> ().aimoveState == aiMoveState.ai0){
+				renZhi.Add(obj);
 			}
 		}
 		findCloseRenZhi();

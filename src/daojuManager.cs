@@ -30,7 +30,7 @@ public class daojuManager : MonoBehaviour
 
     public void propManager()
     {
-        int expidency = PlayerPrefs.GetInt("level");
+        int level = PlayerPrefs.GetInt("level");
     }
 
     public void propUpdate()

@@ -641,9 +641,9 @@ public class playerManager : MonoBehaviour
 		if (ijingdong == 0)
         {
 			aiMoveObj = aiFatherSetObj.GetComponentsInChildren<AImove>();//AI身上搜索获取AImove脚本
-			foreach (AImove fu in aiMoveObj)
+			foreach (AImove aimove in aiMoveObj)
 			{
-				fu.jingshi();//方法调用
+				aimove.jingshi();//方法调用
 			}
 			enemyManager.enemymanager.initialJennifer();//方法调用
 			ijingdong = 1;
@@ -651,9 +651,9 @@ public class playerManager : MonoBehaviour
 	}
 	public void savegame()
     {
-        int ii = PlayerPrefs.GetInt("gold");//获取当前金币
-        ii += gold;
-        PlayerPrefs.SetInt("gold", ii);//增加之后保存
+        int savedGold = PlayerPrefs.GetInt("gold");//获取当前金币
+        savedGold += gold;
+        PlayerPrefs.SetInt("gold", savedGold);//增加之后保存
         PlayerPrefs.SetInt("armor", armor);//玩家信息的保存
 	}
 }

@@ -117,11 +117,11 @@ public class uixuanlevel : MonoBehaviour {
 	public void tuFD(){
 		for(int i=0;i<scaleProp.Length;i++){
 			if(i==levelId){
-				Vector3 sale=new Vector3(1,1,1);
-				TweenScale.Begin(scaleProp[i],0.3f,sale);
+				Vector3 scale=new Vector3(1,1,1);
+				TweenScale.Begin(scaleProp[i],0.3f,scale);
 			}else{
-				Vector3 sale=new Vector3(0.5f,0.5f,0.5f);
-				TweenScale.Begin(scaleProp[i],0.3f,sale);
+				Vector3 scale=new Vector3(0.5f,0.5f,0.5f);
+				TweenScale.Begin(scaleProp[i],0.3f,scale);
 			}
 		}
 	}
