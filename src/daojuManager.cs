@@ -65,12 +65,12 @@ public class daojuManager : MonoBehaviour
         }
     }
 
-    private void Repetition(int x)
+    private void Repetition(int area)
     {
-        propTr = new Transform[propPoint[x].transform.childCount];
-        for (int i = 0; i < propPoint[x].transform.childCount; i++)
+        propTr = new Transform[propPoint[area].transform.childCount];
+        for (int i = 0; i < propPoint[area].transform.childCount; i++)
         {
-            propTr[i] = propPoint[x].transform.FindChild(propTrStr + i);
+            propTr[i] = propPoint[area].transform.FindChild(propTrStr + i);
         }
         initialPropObj();
     }

@@ -19,9 +19,9 @@ public class effectsdelete : MonoBehaviour
     /// <summary>
     /// 特效弹痕删除
     /// </summary>
-    /// <param name="i"></param>
-    public void effectsDelete(float i)
+    /// <param name="delay"></param>
+    public void effectsDelete(float delay)
     {
-        Destroy(gameObject, i);
+        Destroy(gameObject, delay);
     }
 }

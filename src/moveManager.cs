@@ -33,10 +33,10 @@ public class moveManager : MonoBehaviour {
 		}
 	}
 
-	public void repeatGetLevelPoint(int o){
-		lpObj = new Transform[levelobj[o].childCount];
-		for (int i=0; i<levelobj[o].childCount; i++) {
-			lpObj[i] = levelobj[o].FindChild(pointName+i);
+	public void repeatGetLevelPoint(int area){
+		lpObj = new Transform[levelobj[area].childCount];
+		for (int i=0; i<levelobj[area].childCount; i++) {
+			lpObj[i] = levelobj[area].FindChild(pointName+i);
 		}
 	}
 
@@ -74,9 +74,9 @@ public class moveManager : MonoBehaviour {
 		}
 	}
 
-	public void monsterPoint(int k){
-		for (int i=0; i<obj[k].transform.childCount; i++) {
-			cMonsterPoint.Add(obj[k].transform.FindChild("mp"+i));
+	public void monsterPoint(int area){
+		for (int i=0; i<obj[area].transform.childCount; i++) {
+			cMonsterPoint.Add(obj[area].transform.FindChild("mp"+i));
 		}
 		iMonsterPoint = 1;
 	}
