@@ -15,7 +15,7 @@ public class playerManager : MonoBehaviour
 	public float zddhtime;
 	private float t = 0;
 	public float zidanIntervalAdjust;//对子弹间隔进行调整
-	private GameObject CurveAIobj; //保存射击到的敌人
+	private GameObject hitAIobj; //保存射击到的敌人
 	public int  oneselfAttack;   //自身的攻击力
 	public int grade;//级别
 	public int blood;//生命值
@@ -462,29 +462,29 @@ public class playerManager : MonoBehaviour
 				musicManager.musicmanager.shengyin[0].GetComponent<AudioSource>().Play();//对音效的调用
 				if (hit.transform.name == "tou")//射击头部
                 {
-					CurveAIobj = hit.transform.parent.gameObject;//获取Hips中AIproperty属性的脚本
-					if(CurveAIobj.GetComponent<AImove>().aimoveState == aiMoveState.ai1)
+					hitAIobj = hit.transform.parent.gameObject;//获取Hips中AIproperty属性的脚本
+					if(hitAIobj.GetComponent<AImove>().aimoveState == aiMoveState.ai1)
                     {
-						CurveAIobj.GetComponent<AIblood>().bloodValue = AIjisuan * 2;//扣除敌人唯一的血量
-						CurveAIobj.GetComponent<AIblood>().showAiBlood ();//显示人物血量	
-						jisuansheji(CurveAIobj, AIjisuan*2, hit, CurveAIobj.GetComponent<AImove>().strMotion, 0, 1, "tou", CurveAIobj.GetComponent<AImove>().headDirectionAnim);//击中头部			
+						hitAIobj.GetComponent<AIblood>().bloodValue = AIjisuan * 2;//扣除敌人唯一的血量
+						hitAIobj.GetComponent<AIblood>().showAiBlood ();//显示人物血量	
+						jisuansheji(hitAIobj, AIjisuan*2, hit, hitAIobj.GetComponent<AImove>().strMotion, 0, 1, "tou", hitAIobj.GetComponent<AImove>().headDirectionAnim);//击中头部			
 					}
 										
 				}
                 else if(hit.transform.name == "shen" || hit.transform.name == "Front" || hit.transform.name == "Left" || hit.transform.name == "Right")//身体部分
                 {
-					CurveAIobj = hit.transform.parent.gameObject;//获取Hips中AIproperty属性的脚本
-					if(CurveAIobj.GetComponent<AImove>().aimoveState == aiMoveState.ai1)
+					hitAIobj = hit.transform.parent.gameObject;//获取Hips中AIproperty属性的脚本
+					if(hitAIobj.GetComponent<AImove>().aimoveState == aiMoveState.ai1)
                     {
-						CurveAIobj.GetComponent<AIblood>().bloodValue = AIjisuan;//扣除敌人唯一的血量
-						CurveAIobj.GetComponent<AIblood>().showAiBlood ();//显示人物血量
-						jisuansheji(CurveAIobj, AIjisuan, hit, CurveAIobj.GetComponent<AImove>().strMotion, 0, 1, "shen", CurveAIobj.GetComponent<AImove>().headDirectionAnim);//击中身体非脑袋				
+						hitAIobj.GetComponent<AIblood>().bloodValue = AIjisuan;//扣除敌人唯一的血量
+						hitAIobj.GetComponent<AIblood>().showAiBlood ();//显示人物血量
+						jisuansheji(hitAIobj, AIjisuan, hit, hitAIobj.GetComponent<AImove>().strMotion, 0, 1, "shen", hitAIobj.GetComponent<AImove>().headDirectionAnim);//击中身体非脑袋				
 					}
 					
 				}else if(hit.transform.name == "renzhi")
                 {
-					CurveAIobj = hit.transform.parent.gameObject;
-					task.s_task.computeTask (CurveAIobj.name, AIjisuan);
+					hitAIobj = hit.transform.parent.gameObject;
+					task.s_task.computeTask (hitAIobj.name, AIjisuan);
 				}
                else if(hit.transform.tag == "addblood")
                 {
@@ -559,29 +559,29 @@ public class playerManager : MonoBehaviour
 			int AIjisuan = shuzi <= critical ? oneselfAttack * 2 : oneselfAttack;
 			if (hit.transform.name == "tou")//射击头部
             {
-				CurveAIobj = hit.transform.parent.gameObject;//获取Hips中AIproperty属性的脚本
-				if(CurveAIobj.GetComponent<AImove>().aimoveState == aiMoveState.ai1)
+				hitAIobj = hit.transform.parent.gameObject;//获取Hips中AIproperty属性的脚本
+				if(hitAIobj.GetComponent<AImove>().aimoveState == aiMoveState.ai1)
                 {
-					CurveAIobj.GetComponent<AIblood>().bloodValue = AIjisuan * 2;//扣除敌人唯一的血量
-					CurveAIobj.GetComponent<AIblood>().showAiBlood ();//显示人物血量	
-					jisuansheji(CurveAIobj, AIjisuan*2, hit, CurveAIobj.GetComponent<AImove>().strMotion, 0, 1, "tou",1);//击中头部					
+					hitAIobj.GetComponent<AIblood>().bloodValue = AIjisuan * 2;//扣除敌人唯一的血量
+					hitAIobj.GetComponent<AIblood>().showAiBlood ();//显示人物血量	
+					jisuansheji(hitAIobj, AIjisuan*2, hit, hitAIobj.GetComponent<AImove>().strMotion, 0, 1, "tou",1);//击中头部					
 				}
 							
 			}
             else if(hit.transform.name == "shen" || hit.transform.name == "Front" || hit.transform.name == "Left" || hit.transform.name == "Right")
             {
-				CurveAIobj = hit.transform.parent.gameObject;//获取Hips中AIproperty属性的脚本
-				if(CurveAIobj.GetComponent<AImove>().aimoveState == aiMoveState.ai1)
+				hitAIobj = hit.transform.parent.gameObject;//获取Hips中AIproperty属性的脚本
+				if(hitAIobj.GetComponent<AImove>().aimoveState == aiMoveState.ai1)
                 {
-					CurveAIobj.GetComponent<AIblood>().bloodValue = AIjisuan;//扣除敌人唯一的血量
-					CurveAIobj.GetComponent<AIblood>().showAiBlood ();//显示人物血量
-					jisuansheji(CurveAIobj, AIjisuan, hit, CurveAIobj.GetComponent<AImove>().strMotion, 0, 1, "shen", CurveAIobj.GetComponent<AImove>().headDirectionAnim);//击中身体非脑袋				
+					hitAIobj.GetComponent<AIblood>().bloodValue = AIjisuan;//扣除敌人唯一的血量
+					hitAIobj.GetComponent<AIblood>().showAiBlood ();//显示人物血量
+					jisuansheji(hitAIobj, AIjisuan, hit, hitAIobj.GetComponent<AImove>().strMotion, 0, 1, "shen", hitAIobj.GetComponent<AImove>().headDirectionAnim);//击中身体非脑袋				
 				}
 				
 			}else if(hit.transform.name == "renzhi")
             {
-				CurveAIobj = hit.transform.parent.gameObject;
-				task.s_task.computeTask (CurveAIobj.name, AIjisuan);
+				hitAIobj = hit.transform.parent.gameObject;
+				task.s_task.computeTask (hitAIobj.name, AIjisuan);
 			}
            else if(hit.transform.tag == "addblood")
             {

@@ -16,7 +16,7 @@ public class uixuanlevel : MonoBehaviour {
 
 	//触摸最新位置
 	private Vector2 oldLocalm;
-	private bool teachedm;
+	private bool touching;
 
 	//游戏难度
 	public int i_difficulty;
@@ -74,14 +74,14 @@ public class uixuanlevel : MonoBehaviour {
 			if(Input.GetTouch(0).phase==TouchPhase.Began){
 				oldLocalm.x=Input.GetTouch(0).position.x;
 				oldLocalm.y=Input.GetTouch(0).position.y;
-				teachedm=true;
+				touching=true;
 			}
 			else if(Input.GetTouch(0).phase==TouchPhase.Ended || Input.GetTouch(0).phase==TouchPhase.Canceled){
-				teachedm=false;
+				touching=false;
 			}
 		
 		}
-		if(teachedm){
+		if(touching){
 			if(Input.GetTouch(0).position.x-oldLocalm.x>100){
 				oldLocalm.x=Input.GetTouch(0).position.x;
 				levelId--;
@@ -95,7 +95,7 @@ public class uixuanlevel : MonoBehaviour {
 				}
 				i_difficulty=0;
 				AudioSourceObj[1].Play();
-				teachedm=false;
+				touching=false;
 			}
 			else if(oldLocalm.x-Input.GetTouch(0).position.x>100){
 				oldLocalm.x=Input.GetTouch(0).position.x;
@@ -109,7 +109,7 @@ public class uixuanlevel : MonoBehaviour {
 				}
 				i_difficulty=0;
 				AudioSourceObj[1].Play();
-				teachedm=false;
+				touching=false;
 			}
 		}
 	}
