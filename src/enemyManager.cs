@@ -88,22 +88,22 @@ public class enemyManager : MonoBehaviour {
         for (int i = 0; i < 5; i++) {
             // Every spawn starts at this manager's position; the point given to AImove is what
             // differs between them.
-            GameObject _monster = Instantiate(hostage[UnityEngine.Random.Range(0, hostage.Length)], transform.position, Quaternion.identity) as GameObject;
+            GameObject _hostage = Instantiate(hostage[UnityEngine.Random.Range(0, hostage.Length)], transform.position, Quaternion.identity) as GameObject;
             // GameObject.Find runs for each hostage and needs an active object named
             // renzhiManager; otherwise reading .transform on the null result throws.
-            _monster.transform.parent = GameObject.Find("renzhiManager").transform;
+            _hostage.transform.parent = GameObject.Find("renzhiManager").transform;
             // Hostages are named renzhi0 to renzhi4 by slot index, whichever prefab was drawn.
-            _monster.name = "renzhi" + i;
-            _monster.GetComponent<AIblood>().initialAIblood();
+            _hostage.name = "renzhi" + i;
+            _hostage.GetComponent<AIblood>().initialAIblood();
 
             // Hostages get state ai0 and zombies get ai1. The state and pointObj are both set
             // before initialAImove is called.
-            _monster.GetComponent<AImove>().aimoveState            = aiMoveState.ai0;
-            _monster.GetComponent<AImove>().pointObj               = movemanagerObj.GetComponent<moveManager>().lpObj[i];
-            _monster.GetComponent<AImove>().initialAImove();
+            _hostage.GetComponent<AImove>().aimoveState            = aiMoveState.ai0;
+            _hostage.GetComponent<AImove>().pointObj               = movemanagerObj.GetComponent<moveManager>().lpObj[i];
+            _hostage.GetComponent<AImove>().initialAImove();
             // moveSpeed is copied from AIproperty after initialAImove, so this is the value left
             // on the component after setup.
-            _monster.GetComponent<AImove>().moveSpeed = _monster.GetComponent<AIproperty>().aiSpeed;
+            _hostage.GetComponent<AImove>().moveSpeed = _hostage.GetComponent<AIproperty>().aiSpeed;
         }
         for (int i = 0; i < 4; i++) {
             GameObject _monster = Instantiate(zombiess[i],transform.position,Quaternion.identity) as GameObject;
@@ -139,15 +139,15 @@ public class enemyManager : MonoBehaviour {
     /// </summary>
     public void leveltwo() {
         for (int i = 0; i < 5; i++) {
-            GameObject _monster = Instantiate(hostage[UnityEngine.Random.Range(0, hostage.Length)], transform.position, Quaternion.identity) as GameObject;
-            _monster.transform.parent = GameObject.Find("renzhiManager").transform;
-            _monster.name = "renzhi" + i;
-            _monster.GetComponent<AIblood>().initialAIblood();
+            GameObject _hostage = Instantiate(hostage[UnityEngine.Random.Range(0, hostage.Length)], transform.position, Quaternion.identity) as GameObject;
+            _hostage.transform.parent = GameObject.Find("renzhiManager").transform;
+            _hostage.name = "renzhi" + i;
+            _hostage.GetComponent<AIblood>().initialAIblood();
 
-            _monster.GetComponent<AImove>().aimoveState            = aiMoveState.ai0;
-            _monster.GetComponent<AImove>().pointObj               = movemanagerObj.GetComponent<moveManager>().lpObj[i];
-            _monster.GetComponent<AImove>().initialAImove();
-            _monster.GetComponent<AImove>().moveSpeed = _monster.GetComponent<AIproperty>().aiSpeed;
+            _hostage.GetComponent<AImove>().aimoveState            = aiMoveState.ai0;
+            _hostage.GetComponent<AImove>().pointObj               = movemanagerObj.GetComponent<moveManager>().lpObj[i];
+            _hostage.GetComponent<AImove>().initialAImove();
+            _hostage.GetComponent<AImove>().moveSpeed = _hostage.GetComponent<AIproperty>().aiSpeed;
         }
         for (int i = 0; i < 4; i++) {
             GameObject _monster = Instantiate(zombiess[i],transform.position,Quaternion.identity) as GameObject;
@@ -177,15 +177,15 @@ public class enemyManager : MonoBehaviour {
     /// </summary>
     public void levelthree() {
         for (int i = 0; i < 5; i++) {
-            GameObject _monster = Instantiate(hostage[UnityEngine.Random.Range(0, hostage.Length)], transform.position, Quaternion.identity) as GameObject;
-            _monster.transform.parent = GameObject.Find("renzhiManager").transform;
-            _monster.name = "renzhi" + i;
-            _monster.GetComponent<AIblood>().initialAIblood();
+            GameObject _hostage = Instantiate(hostage[UnityEngine.Random.Range(0, hostage.Length)], transform.position, Quaternion.identity) as GameObject;
+            _hostage.transform.parent = GameObject.Find("renzhiManager").transform;
+            _hostage.name = "renzhi" + i;
+            _hostage.GetComponent<AIblood>().initialAIblood();
 
-            _monster.GetComponent<AImove>().aimoveState            = aiMoveState.ai0;
-            _monster.GetComponent<AImove>().pointObj               = movemanagerObj.GetComponent<moveManager>().lpObj[i];
-            _monster.GetComponent<AImove>().initialAImove();
-            _monster.GetComponent<AImove>().moveSpeed = _monster.GetComponent<AIproperty>().aiSpeed;
+            _hostage.GetComponent<AImove>().aimoveState            = aiMoveState.ai0;
+            _hostage.GetComponent<AImove>().pointObj               = movemanagerObj.GetComponent<moveManager>().lpObj[i];
+            _hostage.GetComponent<AImove>().initialAImove();
+            _hostage.GetComponent<AImove>().moveSpeed = _hostage.GetComponent<AIproperty>().aiSpeed;
         }
         for (int i = 0; i < 5; i++) {
             GameObject _monster = Instantiate(zombiess[i],transform.position,Quaternion.identity) as GameObject;
@@ -217,15 +217,15 @@ public class enemyManager : MonoBehaviour {
     /// </summary>
     public void levelfour() {
         for (int i = 0; i < 5; i++) {
-            GameObject _monster = Instantiate(hostage[UnityEngine.Random.Range(0, hostage.Length)], transform.position, Quaternion.identity) as GameObject;
-            _monster.transform.parent = GameObject.Find("renzhiManager").transform;
-            _monster.name = "renzhi" + i;
-            _monster.GetComponent<AIblood>().initialAIblood();
+            GameObject _hostage = Instantiate(hostage[UnityEngine.Random.Range(0, hostage.Length)], transform.position, Quaternion.identity) as GameObject;
+            _hostage.transform.parent = GameObject.Find("renzhiManager").transform;
+            _hostage.name = "renzhi" + i;
+            _hostage.GetComponent<AIblood>().initialAIblood();
 
-            _monster.GetComponent<AImove>().aimoveState            = aiMoveState.ai0;
-            _monster.GetComponent<AImove>().pointObj               = movemanagerObj.GetComponent<moveManager>().lpObj[i];
-            _monster.GetComponent<AImove>().initialAImove();
-            _monster.GetComponent<AImove>().moveSpeed = _monster.GetComponent<AIproperty>().aiSpeed;
+            _hostage.GetComponent<AImove>().aimoveState            = aiMoveState.ai0;
+            _hostage.GetComponent<AImove>().pointObj               = movemanagerObj.GetComponent<moveManager>().lpObj[i];
+            _hostage.GetComponent<AImove>().initialAImove();
+            _hostage.GetComponent<AImove>().moveSpeed = _hostage.GetComponent<AIproperty>().aiSpeed;
 
 
 
