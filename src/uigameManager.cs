@@ -33,8 +33,8 @@ public class uigameManager : MonoBehaviour {
 	
 	}
 	public void showTime( ){		
-		if (1-gameManager.gamemanager.timeAlgorithmNamber * 1.0f / gameManager.gamemanager.levelTimeMax >0) {
-			uitimeObj.fillAmount = 1-gameManager.gamemanager.timeAlgorithmNamber * 1.0f / gameManager.gamemanager.levelTimeMax;
+		if (1-gameManager.gamemanager.timeAlgorithmNamber / gameManager.gamemanager.levelTimeMax >0) {
+			uitimeObj.fillAmount = 1-gameManager.gamemanager.timeAlgorithmNamber / gameManager.gamemanager.levelTimeMax;
 		} else {
 			uitimeObj.fillAmount = 0;
 		}
